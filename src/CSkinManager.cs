@@ -357,18 +357,32 @@ namespace ObviTec
         }
 
         /// <summary>
-        /// Returns an empty skins list; the folder and extention are not read
+        /// Load every skin file of a folder as CSkin objects
         /// </summary>
         /// <param name="folderPath">Folder Path</param>
         /// <param name="skinExtention">Skin Extention, must start with '.' ex: .skn</param>
-        /// <returns>CSkin objects List</returns>
+        /// <returns>CSkin objects List, or null when the folder can't be read</returns>
         public CSkin[] LoadSkinFiles(string folderPath, string skinExtention)
         {
             try
             {
-                // Always an empty array; folderPath and skinExtention are not read.
-                CSkin[] skins = new CSkin[0];
-                return skins;
+                // Every file whose name ends in skinExtention is read with LoadSkinFile; a file
+                // that it refuses (null) is left out.
+                List<CSkin> skins = new List<CSkin>();
+                foreach (string skinFilePath in Directory.GetFiles(folderPath))
+                {
+                    if (skinFilePath.EndsWith(skinExtention))
+                    {
+                        CSkin skin = LoadSkinFile(skinFilePath);
+                        if (skin == null)
+                        { }
+                        else
+                        {
+                            skins.Add(skin);
+                        }
+                    }
+                }
+                return skins.ToArray();
             }
             catch
             {
