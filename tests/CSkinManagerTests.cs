@@ -27,12 +27,11 @@ namespace ObviTec.Tests
             return typeof(CSkin).GetProperties().Where(p => p.CanWrite && !notSaved.Contains(p.Name)).ToArray();
         }
 
-        private static CSkin SaveNamedSkin(CSkinManager manager, string name)
+        private static void SaveNamedSkin(CSkinManager manager, string name)
         {
             CSkin skin = new CSkin();
             skin.Name = name;
             Assert.True(manager.CreateSkinFile(skin, name, null));
-            return skin;
         }
         #endregion
 
