@@ -395,6 +395,10 @@ namespace ObviTec
 		{
 			get{return _skinextention; }
 		}
+		/// <summary>
+		/// Left out by XmlSerializer, which can't create the abstract Image type.
+		/// </summary>
+		[XmlIgnore]
 		public Image Banner
 		{
 			get{return _banner; }

@@ -305,6 +305,7 @@ namespace ObviTec
                         // created with FromStream needs its stream to stay open for as long as the
                         // image is in use.
                         skin.Banner = new Bitmap(img);
+                        img.Dispose();
                         imgBytes = null;
                         ms.Close();
                     }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Xunit;
 
 namespace ObviTec.Tests
@@ -75,6 +76,11 @@ namespace ObviTec.Tests
                 Assert.True(Equals(expected, actual), property.Name + ": " + expected + " became " + actual);
             }
             Assert.Equal(new Size(5, 4), loaded.Banner.Size);
+
+            XmlSerializer serializer = new XmlSerializer(typeof(CSkin));
+            StringWriter xml = new StringWriter();
+            serializer.Serialize(xml, loaded);
+            Assert.Equal(skin.Name, ((CSkin)serializer.Deserialize(new StringReader(xml.ToString()))).Name);
         }
 
         [Fact]
