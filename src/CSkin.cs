@@ -46,7 +46,7 @@ namespace ObviTec
 		private System.Drawing.Color _labelsf = System.Drawing.SystemColors.ControlText;
 		private System.Drawing.Color _checksf = System.Drawing.SystemColors.ControlText;
 		private System.Drawing.Color _groupsf = System.Drawing.SystemColors.ControlText;
-		private System.Drawing.Color _linksf = System.Drawing.Color.Red;
+		private System.Drawing.Color _linksactive = System.Drawing.Color.Red;
 		private System.Drawing.Color _listsf = System.Drawing.SystemColors.WindowText;
 		private System.Drawing.Color _statusbarf = System.Drawing.SystemColors.ControlText;
 		private System.Drawing.Color _toolbarf = System.Drawing.SystemColors.ControlText;
@@ -262,8 +262,8 @@ namespace ObviTec
 		/// </summary>
 		public Color LinksActiveColor
 		{
-			get{return _linksf; }
-			set{_linksf = value; }
+			get{return _linksactive; }
+			set{_linksactive = value; }
 		}
 		public Color ListsForeColor
 		{
